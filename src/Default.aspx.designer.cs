@@ -1,0 +1,11 @@
+namespace iTextSharpExample
+{
+    public partial class _Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.Button pdfReportFromDatabase;
+
+        protected global::System.Web.UI.WebControls.Repeater cusDptInfo;
+    }
+}
