@@ -10,6 +10,7 @@ using System.Web.Security;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using iTextSharp.text.html.simpleparser;
+using HTMLWorker = iTextSharp.text.html.simpleparser.HtmlWorker;
 
 namespace iTextSharpExample
 {
@@ -18,7 +19,7 @@ namespace iTextSharpExample
         private Repeater rptItemList;
         private Repeater rptOrderedTotAmount;
 
-        public static string strCnx = @"Provider=Microsoft.Jet.OLEDB.4.0; Data Source=g:\access\CustomerOrderDetails.mdb;Jet OLEDB:System Database=g:\access\system.mdw;";
+        public static string strCnx = System.Configuration.ConfigurationManager.ConnectionStrings["CustomerOrderDetails"].ConnectionString;
         protected void Page_Load(object sender, EventArgs e)
         {
            
