@@ -36,7 +36,7 @@ namespace iTextSharpExample
             string strDept = "select OrderID,sum(Amount) As [TotalAmount] from OrderedItem where IsActive = '1' group by OrderID";
             cmdCustomer = new OleDbCommand(strDept, mCon);
             OleDbDataAdapter daDept = new OleDbDataAdapter(cmdCustomer);
-            daDept.Fill(mDS, "OrderedItem");
+            daDept.Fill(mDS, "OrderedTotAmount");
 
             string strEmp = "select * from OrderedItem where IsActive='1'";
             cmdCustomer = new OleDbCommand(strEmp, mCon);
@@ -47,6 +47,7 @@ namespace iTextSharpExample
             // from CustomerOrder or if CustomerOrder OrderIDs repeat.
             DataRelation drDept = new DataRelation("CustomerOrder_OrderedItem", mDS.Tables["CustomerOrder"].Columns["OrderID"], mDS.Tables["OrderedItem"].Columns["OrderID"]);
             mDS.Relations.Add(drDept);
+            mDS.Relations.Add("CustomerOrder_OrderedTotAmount", mDS.Tables["CustomerOrder"].Columns["OrderID"], mDS.Tables["OrderedTotAmount"].Columns["OrderID"]);
             cusDptInfo.DataSource = mDS;
             cusDptInfo.DataBind();
 
@@ -94,6 +95,8 @@ namespace iTextSharpExample
             oDocument.Header = Header;
             oDocument.Footer = Footer;
             oDocument.Open();
+            // A report of no orders still gets its first page, which Close would otherwise refuse.
+            oPDFWriter.PageEmpty = false;
             _events TE = new _events();
             // In a custom format "/" is the culture's date separator, so the output can differ
             // from slashes.
@@ -103,7 +106,7 @@ namespace iTextSharpExample
             htmlparser.Parse(reader);
             oDocument.NewPage();
             oDocument.Close();
-            Response.Write(oDocument);
+            Response.End();
 
         }
 
@@ -126,7 +129,7 @@ namespace iTextSharpExample
 
                 rptOrderedTotAmount = (Repeater)e.Item.FindControl("rptOrderedTotAmount");
                 DataRowView rptDataItemOT = (DataRowView)rptItem.DataItem;
-                rptOrderedTotAmount.DataSource = rptDataItemOT.CreateChildView("CustomerOrder_OrderedItem");
+                rptOrderedTotAmount.DataSource = rptDataItemOT.CreateChildView("CustomerOrder_OrderedTotAmount");
                 rptOrderedTotAmount.DataBind();
             }
         }
