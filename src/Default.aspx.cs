@@ -24,7 +24,7 @@ namespace iTextSharpExample
         {
            
         }
-        protected void filetesting()
+        protected void CreatePdfReport()
         {
             OleDbConnection mCon = new OleDbConnection(strCnx);
             DataSet mDS = new DataSet();
@@ -122,7 +122,7 @@ namespace iTextSharpExample
                 //Childrepeater
                 rptItemList = (Repeater)e.Item.FindControl("rptItemList");
                 DataRowView rptDataItem = (DataRowView)rptItem.DataItem;
-                // The relation name must match the one added in filetesting, or CreateChildView
+                // The relation name must match the one added in CreatePdfReport, or CreateChildView
                 // throws.
                 rptItemList.DataSource = rptDataItem.CreateChildView("CustomerOrder_OrderedItem");
                 rptItemList.DataBind();
@@ -136,7 +136,7 @@ namespace iTextSharpExample
 
         protected void pdfReportFromDatabase_Click(object sender, EventArgs e)
         {
-            filetesting();
+            CreatePdfReport();
         }
 
 

@@ -1,5 +1,5 @@
 // Stand-in for the Microsoft Jet OLE DB provider, which Mono lacks: only the members that
-// filetesting calls, handing the work on to SQLite through Mono.Data.Sqlite.
+// CreatePdfReport calls, handing the work on to SQLite through Mono.Data.Sqlite.
 using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
