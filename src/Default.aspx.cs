@@ -33,20 +33,20 @@ namespace iTextSharpExample
             OleDbDataAdapter daCustomer = new OleDbDataAdapter(cmdCustomer);
             daCustomer.Fill(mDS, "CustomerOrder");
 
-            string strDept = "select OrderID,sum(Amount) As [TotalAmount] from OrderedItem where IsActive = '1' group by OrderID";
-            cmdCustomer = new OleDbCommand(strDept, mCon);
-            OleDbDataAdapter daDept = new OleDbDataAdapter(cmdCustomer);
-            daDept.Fill(mDS, "OrderedTotAmount");
+            string strOrderedTotAmount = "select OrderID,sum(Amount) As [TotalAmount] from OrderedItem where IsActive = '1' group by OrderID";
+            cmdCustomer = new OleDbCommand(strOrderedTotAmount, mCon);
+            OleDbDataAdapter daOrderedTotAmount = new OleDbDataAdapter(cmdCustomer);
+            daOrderedTotAmount.Fill(mDS, "OrderedTotAmount");
 
-            string strEmp = "select * from OrderedItem where IsActive='1'";
-            cmdCustomer = new OleDbCommand(strEmp, mCon);
-            OleDbDataAdapter daEmp = new OleDbDataAdapter(cmdCustomer);
-            daEmp.Fill(mDS, "OrderedItem");
+            string strOrderedItem = "select * from OrderedItem where IsActive='1'";
+            cmdCustomer = new OleDbCommand(strOrderedItem, mCon);
+            OleDbDataAdapter daOrderedItem = new OleDbDataAdapter(cmdCustomer);
+            daOrderedItem.Fill(mDS, "OrderedItem");
 
             // With default constraints, Add throws if any OrderedItem row has an OrderID missing
             // from CustomerOrder or if CustomerOrder OrderIDs repeat.
-            DataRelation drDept = new DataRelation("CustomerOrder_OrderedItem", mDS.Tables["CustomerOrder"].Columns["OrderID"], mDS.Tables["OrderedItem"].Columns["OrderID"]);
-            mDS.Relations.Add(drDept);
+            DataRelation drOrderedItem = new DataRelation("CustomerOrder_OrderedItem", mDS.Tables["CustomerOrder"].Columns["OrderID"], mDS.Tables["OrderedItem"].Columns["OrderID"]);
+            mDS.Relations.Add(drOrderedItem);
             mDS.Relations.Add("CustomerOrder_OrderedTotAmount", mDS.Tables["CustomerOrder"].Columns["OrderID"], mDS.Tables["OrderedTotAmount"].Columns["OrderID"]);
             cusDptInfo.DataSource = mDS;
             cusDptInfo.DataBind();
