@@ -128,8 +128,7 @@ namespace iTextSharpExample
                 rptItemList.DataBind();
 
                 rptOrderedTotAmount = (Repeater)e.Item.FindControl("rptOrderedTotAmount");
-                DataRowView rptDataItemOT = (DataRowView)rptItem.DataItem;
-                rptOrderedTotAmount.DataSource = rptDataItemOT.CreateChildView("CustomerOrder_OrderedTotAmount");
+                rptOrderedTotAmount.DataSource = rptDataItem.CreateChildView("CustomerOrder_OrderedTotAmount");
                 rptOrderedTotAmount.DataBind();
             }
         }
